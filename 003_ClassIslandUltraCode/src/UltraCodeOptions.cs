@@ -17,13 +17,12 @@ public partial class UltraCodeOptions : ObservableObject, IUltraCodeTuning
     public static event EventHandler? PaletteInvalidated;
 
     /// <summary>
-    /// Palette-affecting changes save here and again through the PropertyChanged handler, so one
-    /// edit can write the file twice.
+    /// Palette-affecting changes are saved, like any other, by the PropertyChanged handler that
+    /// Initialize attaches; saving here wrote a half-read object while a file was being loaded.
     /// </summary>
     private void InvalidatePalette()
     {
         PaletteInvalidated?.Invoke(this, EventArgs.Empty);
-        Save();
     }
 
     // 外观 / 背景（调整后自动持久化）

@@ -17,4 +17,18 @@ public partial class Settings : ObservableObject
     /// While this is false, the page disables the tutorial toggle and shows a notice instead.
     /// </summary>
     [ObservableProperty] bool canYouAcuallyPatchTutorial = false;
+
+    /// <summary>
+    /// Reads and writes the host's own IsDebugOptionsEnabled, which the host keeps in its Settings.json.
+    /// </summary>
+    [JsonIgnore]
+    public bool DebugMode
+    {
+        get => Plugin.cisettings is { } s && ((dynamic)s).IsDebugOptionsEnabled;
+        set
+        {
+            if (Plugin.cisettings is { } s) ((dynamic)s).IsDebugOptionsEnabled = value;
+            OnPropertyChanged();
+        }
+    }
 }
