@@ -4,6 +4,7 @@ using CIAdvanced;
 using ClassIsland.Models.Tutorial;
 using ClassIsland.Services;
 using ClassIsland.Shared;
+using FluentAvalonia.UI.Controls;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace Tests;
@@ -14,14 +15,15 @@ public class CIAdvancedTests
         IAppHost.Host!.Services.GetRequiredService<SettingsService>().Settings;
 
     [AvaloniaFact]
-    public void PageToggleIsSavedToTheSettingsFile()
+    public void PageToggleIsSavedAndHidesTheSellingNoticeFromTheNextStart()
     {
-        var page = HostApp.OpenPage("CIAdvanced 设置");
-        page.Find<ToggleSwitch>()[0].IsChecked = true;
-
-        Assert.True(Plugin.Settings.PatchSellingAnnouncement);
+        Assert.True(HostApp.Window.FindControl<FAInfoBar>("SellingNotice")!.IsOpen);
+        HostApp.OpenPage("CIAdvanced 设置").Find<ToggleSwitch>()[0].IsChecked = true;
         Assert.Contains("\"PatchSellingAnnouncement\":true",
             File.ReadAllText("Config/Plugins/CIAdvanced/Settings.json"));
+
+        HostApp.App.Start();
+        Assert.False(HostApp.Window.FindControl<FAInfoBar>("SellingNotice")!.IsOpen);
         Plugin.Settings.PatchSellingAnnouncement = false;
     }
 

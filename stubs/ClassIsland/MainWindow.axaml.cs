@@ -5,6 +5,7 @@ using Avalonia.Data;
 using Avalonia.Interactivity;
 using Avalonia.Markup.Xaml;
 using Avalonia.Styling;
+using ClassIsland.Core;
 using ClassIsland.Core.Abstractions.Controls;
 using ClassIsland.Core.Abstractions.Services;
 using ClassIsland.Core.Extensions.Registry;
@@ -20,8 +21,11 @@ public partial class MainWindow : Window
     public MainWindow()
     {
         var services = IAppHost.Host!.Services;
-        DataContext = services.GetRequiredService<SettingsService>().Settings;
+        var settings = services.GetRequiredService<SettingsService>().Settings;
+        DataContext = settings;
         InitializeComponent();
+        // Read once started, after the plug-ins' own AppStarted handlers.
+        AppBase.Current.AppStarted += (_, _) => SellingNotice.IsOpen = settings.ShowSellingAnnouncement;
         foreach (var theme in services.GetServices<XamlThemeRegistration>())
             Styles.Add((IStyle)AvaloniaXamlLoader.Load(theme.Source));
         foreach (var page in services.GetServices<SettingsPageRegistration>())
