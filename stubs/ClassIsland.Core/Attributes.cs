@@ -14,9 +14,7 @@ public class SettingsPageInfo(string id, string name, string unSelectedIconGlyph
     {
     }
 
-    public string Id => id;
     public string Name => name;
-    public SettingsPageCategory Category => category;
 }
 
 [AttributeUsage(AttributeTargets.Class)]

@@ -32,8 +32,8 @@ public partial class App : AppBase
     }
 
     /// <summary>
-    /// Loads the plug-ins from the current folder's config, builds the services, shows the main window and, once
-    /// it is up, raises AppStarted. Called again, it starts the host anew, as a restart would.
+    /// Loads the plug-ins, with their config folders under the current folder, builds the services, shows the main
+    /// window and, once it is up, raises AppStarted. Called again, it starts the host anew, as a restart would.
     /// </summary>
     public void Start()
     {
