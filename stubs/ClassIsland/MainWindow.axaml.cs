@@ -22,7 +22,6 @@ public partial class MainWindow : Window
     {
         var services = IAppHost.Host!.Services;
         var settings = services.GetRequiredService<SettingsService>().Settings;
-        DataContext = settings;
         InitializeComponent();
         // Read once started, after the plug-ins' own AppStarted handlers.
         AppBase.Current.AppStarted += (_, _) => SellingNotice.IsOpen = settings.ShowSellingAnnouncement;
@@ -49,7 +48,7 @@ public partial class MainWindow : Window
                 select (tutorials.CompletedTutorials.Contains(path) ? "已完成 " : "未完成 ") + path)
         });
         AddPage("调试", () => new TextBlock { Text = "调试选项" })
-            .Bind(IsVisibleProperty, new Binding(nameof(Models.Settings.IsDebugOptionsEnabled)) { Source = DataContext });
+            .Bind(IsVisibleProperty, new Binding(nameof(Models.Settings.IsDebugOptionsEnabled)) { Source = settings });
     }
 
     private ListBoxItem AddPage(string name, Func<Control> create)
