@@ -58,7 +58,6 @@ public class Plugin : PluginBase
         if (TutorialPatch.CheckTutorial())
         {
             MethodBase original = TutorialPatch.TargetMethod();
-            bool result = TutorialPatch.Prepare();
             HarmonyMethod postfix = new HarmonyMethod(typeof(TutorialPatch).GetMethod("Postfix"));
             harmony.Patch(original, postfix: postfix);
         }

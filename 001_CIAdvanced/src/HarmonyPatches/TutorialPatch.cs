@@ -22,8 +22,6 @@ public static class TutorialPatch
     public static MethodBase TargetMethod() =>
         AccessTools.PropertyGetter("ClassIsland.Models.Tutorial.TutorialSettings:CompletedTutorials");
 
-    public static bool Prepare() => _registeredTutorialGroups != null;
-
     public static void Postfix(ref HashSet<string> __result)
     {
         if (!Plugin.Settings.PatchTutorial) return;
@@ -32,7 +30,7 @@ public static class TutorialPatch
             ..from dynamic g in (IEnumerable)_registeredTutorialGroups!.GetValue(null)!
             from dynamic t in (IEnumerable)g.Tutorials
             from dynamic p in (IEnumerable)t.Paragraphs
-            select (string)$"{t.Id}/{p.Id}"
+            select $"{t.Id}/{p.Id}"
         ];
     }
 }
